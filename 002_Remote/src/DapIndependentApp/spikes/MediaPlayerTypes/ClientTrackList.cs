@@ -858,6 +858,7 @@ namespace SYVILIA.ClientTrackList
 			ChangingTrackOrder=true;
 			if(item == oLstFiles.Items.Count-1)
 				return;
+			oLstFiles.SetSelected(item, false); //Mono's ListBox keeps the selection at its index on Insert
 			oLstFiles.Items.Insert(item +2, oLstFiles.Items[item]);
 			oLstFiles.Items.RemoveAt(item);
 			ChangingTrackOrder=false;
@@ -869,6 +870,7 @@ namespace SYVILIA.ClientTrackList
 			ChangingTrackOrder=true;
 			if(item == 0)
 				return;
+			oLstFiles.SetSelected(item, false); //Mono's ListBox keeps the selection at its index on Insert
 			oLstFiles.Items.Insert(item -1, oLstFiles.Items[item]);
 			oLstFiles.Items.RemoveAt(item+1);
 			ChangingTrackOrder=false;
