@@ -30,10 +30,10 @@ namespace syviLia.ReMP3Server
 		/// </summary>
 		static void Main()
 		{
+			RemotingObject.player = new ReMP3Server();
 			ChannelServices.RegisterChannel(new TcpChannel(8000), false);
 			RemotingConfiguration.RegisterWellKnownServiceType(typeof(RemotingObject),
 				"TcpService", WellKnownObjectMode.Singleton);
-			RemotingObject.player = new ReMP3Server();
 			Console.WriteLine("Re-MP3 Server stand-in listening on tcp port 8000");
 			Thread.Sleep(Timeout.Infinite);
 		}//End Method Main
