@@ -67,7 +67,10 @@ namespace ReMP3.Tests
 		[Test]
 		public void AddFilesTakesExistingSupportedFilesAndFoldersWithTheirSubFolders()
 		{
+			DirectoryInfo oSub = new DirectoryInfo(track("sub"));
+			oSub.Attributes |= FileAttributes.ReadOnly; //a read-only folder is recursed too
 			oList.addFiles(new string[] {track("notes.txt"), track("gone.mp3"), dir});
+			oSub.Attributes = FileAttributes.Directory;
 			CollectionAssert.AreEquivalent(new string[] {track("one.mp3"), track("two.WAV"), track("sub/three.wma")}, tracks());
 		}
 

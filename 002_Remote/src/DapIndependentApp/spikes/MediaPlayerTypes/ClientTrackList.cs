@@ -159,7 +159,7 @@ namespace SYVILIA.ClientTrackList
 				foreach(string f in files)
 				{
 					DirectoryInfo di = new DirectoryInfo(f);
-					if(di.Attributes == FileAttributes.Directory)
+					if(di.Exists) //a folder, whatever other attributes it has
 					{
 						FileInfo[] fil = di.GetFiles(); //all files in the directory
 						DirectoryInfo[] direc = di.GetDirectories(); //all directories in the directory
